@@ -1,0 +1,5 @@
+/// <summary>
+/// The opponent's flag, animated as the player's.
+/// </summary>
+public class FlagAnimatorOpponent : FlagAnimator {
+}
