@@ -109,6 +109,8 @@ public static class Program
 		if (go.GetComponent<SpriteRenderer>() && go.GetComponent<SpriteRenderer>().sprite) line += " [" + go.GetComponent<SpriteRenderer>().sprite.name + "]";
 		if (go.GetComponent<Slider>()) line += " value " + go.GetComponent<Slider>().value.ToString(CultureInfo.InvariantCulture);
 		if (go.GetComponent<Button>() && !go.GetComponent<Button>().enabled) line += " (disabled)";
+		if (go.GetComponent<Camera>()) line += " at " + t.position;
+		if (go.GetComponent<TrailRenderer>()) line += go.GetComponent<TrailRenderer>().enabled && go.layer == LayerMask.NameToLayer("UI") ? " trail at " + t.position : " trail hidden";
 		Console.WriteLine(line);
 		for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), indent + "  ");
 	}

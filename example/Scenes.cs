@@ -45,6 +45,7 @@ public static class Scenes
 		Wire(menu, menu.menuPanel.transform, 0, "remove_Ad_Button");
 		menu.settingDialogue = Make("settingDialogue", canvas, false);
 		Wire(menu, menu.settingDialogue.transform, 0, "soundOn", "soundOff", "musicOn", "musicOff", "replayOn", "replayoff");
+		Hide(menu.replayOn);
 		menu.modesPanel = Make("modesPanel", canvas, false);
 		menu.careerPanel = Make("careerPanel", canvas, false);
 		menu.freekick_Panel = Make("freekick_Panel", canvas, false);

@@ -261,10 +261,10 @@ public class Game_manager : MonoBehaviour {
 	}
 	//
 	public void SetKeeperAsPlayer(){
-
+		KeeperMaterial.SetTexture("_MainTex",PlayerTexture[Data_Utility.currentCountryNumber]);
     }
 	public void SetKeeperAsAI(){
-
+		KeeperMaterial.SetTexture("_MainTex",PlayerTexture[Data_Utility.opponentCountryNumber]);
     }
 
 	void playWhistle()

@@ -291,6 +291,7 @@ public class Menu_Manager : MonoBehaviour
 	// Purchase Ads
 	public void remove_Ads()
 	{
+		PurchaseHandler.instance.Purchase(Data_Utility.ItemBundles[0]);
 	}
 	public void remove_Ad_Succeed()
 	{
@@ -687,7 +688,7 @@ public class Menu_Manager : MonoBehaviour
 
 	/// <summary>
 	/// Requests a banner every 5 seconds for the life of this object while the PlayerPrefs key
-	/// "Removeads" is 0. That key is separate from Data_Utility.isShowAds.
+	/// "Removeads" is 0. Data_Utility keeps that key in step with Data_Utility.isShowAds.
 	/// </summary>
 	public IEnumerator bannerCoroutine ()
 	{

@@ -27,6 +27,7 @@ public class trail_renderer_ : MonoBehaviour {
 			if(Input.GetTouch(0).phase == TouchPhase.Moved)
 			{
 				rendered_Obj.layer = LayerMask.NameToLayer("UI");
+				t_renderer.enabled = true;
 				// The plane faces the camera through the trail's current position, so the trail
 				// keeps its depth while following the finger.
 				obj_plane = new Plane(cam_.transform.forward * -1, transform.position);
