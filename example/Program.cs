@@ -45,7 +45,7 @@ public static class Program
 				default: if (Click(word)) Engine.Frame(); break;
 			}
 		}
-		catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is NullReferenceException)
+		catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
 		{
 			Console.WriteLine("Not understood: " + line);
 		}
