@@ -330,12 +330,12 @@ public class Game_manager : MonoBehaviour {
 	public void Count_Down_Flicks(){
 		//
 		if(isTutorial){
-			// The counter is capped at tutorial_Football_flicks. Once it is reached, every later
-			// call schedules the end sequence again.
+			// The counter is capped at tutorial_Football_flicks. Once it is reached, the end
+			// sequence is scheduled once; later calls find the game complete.
 			if(current_Football_flicks < tutorial_Football_flicks){
 				current_Football_flicks += 1;
 			}
-			if(current_Football_flicks >= tutorial_Football_flicks){
+			if(current_Football_flicks >= tutorial_Football_flicks && current_Status != Game_status.Game_Complete){
 				current_Status = Game_status.Game_Complete;
 				Data_Utility.isPlaying_FirstTime = false;
 				
@@ -501,8 +501,9 @@ public class Game_manager : MonoBehaviour {
 		}else{
 			if(Data_Utility.currentMission == 1){
 				// Mission 1 unlocks mission slot 2 at 140 points. At 20 points per goal and level
-				// 1, that takes 7 goals.
-				if(currentFlick_Points >= 140){
+				// 1, that takes 7 goals. Later goals find the game complete and schedule nothing.
+				if(currentFlick_Points >= 140 && current_Status != Game_status.Game_Complete){
+					current_Status = Game_status.Game_Complete;
 					Data_Utility.mission[2] = 1;
 					Invoke("MissionComplete", 1f);
 				}
@@ -828,6 +829,7 @@ public class Game_manager : MonoBehaviour {
 
 			Enable_GameObject(stopReplayPanel);
 			Disable_GameObject(game_play_panel);
+			StopCoroutine("Stop_ReplayAuto");
 			StartCoroutine("Stop_ReplayAuto");
 			// ---------
 			PlayButtonClickSound();

@@ -68,7 +68,8 @@ public class PlaySound : MonoBehaviour {
 			}
 		} else {
 			for (int i = 0; i < awakeAudioSources.Length; i++) {
-				awakeAudioSources [i].Pause ();
+				if (awakeAudioSources [i])
+					awakeAudioSources [i].Pause ();
 			}
 		}
 	}
@@ -82,7 +83,8 @@ public class PlaySound : MonoBehaviour {
 			}
 		} else {
 			for (int i = 0; i < awakeSoundSources.Length; i++) {
-				awakeSoundSources [i].Pause ();
+				if (awakeSoundSources [i])
+					awakeSoundSources [i].Pause ();
 			}
 		}
 	}
@@ -90,12 +92,14 @@ public class PlaySound : MonoBehaviour {
 
 	public void PauseCrowdMusic(){
 		for (int i = 0; i < awakeSoundSources.Length; i++) {
-			awakeSoundSources [i].Pause ();
+			if (awakeSoundSources [i])
+				awakeSoundSources [i].Pause ();
 		}
 	}
 	public void PauseBgMusic(){
 		for (int i = 0; i < awakeAudioSources.Length; i++) {
-			awakeAudioSources [i].Pause ();
+			if (awakeAudioSources [i])
+				awakeAudioSources [i].Pause ();
 		}
 	}
 

@@ -20,6 +20,7 @@ public class RecordDebug : MonoBehaviour {
     /// Replay is halted before Reset(true) runs.
     /// </summary>
     public void StopReplay() {
+        StopAllCoroutines();
         ShootRecord.share.shouldReplay = false;
         GoalKeeperRecord.share.StopReplay();
         DemoShoot.share.Reset(true);

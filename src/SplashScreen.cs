@@ -9,12 +9,12 @@ public class SplashScreen : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-		// Loads "0.Welcome" after loadingDelay seconds, limited to 0–10 in the Inspector.
+		// Loads levelName after loadingDelay seconds, limited to 0–10 in the Inspector.
 		Invoke("load_menu" , loadingDelay);
 	}
 
 	void load_menu()
 	{
-		SceneManager.LoadScene ("0.Welcome");
+		SceneManager.LoadScene (levelName);
 	}
 }

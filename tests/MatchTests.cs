@@ -103,7 +103,7 @@ public class MatchTests : GameTest
 		for (int i = 0; i < 6; i++) Run("Game_manager.CountPoints 1");
 		Run("wait 2");
 		Assert.Equal(0, Data_Utility.mission[2]);
-		Run("Game_manager.CountPoints 1", "wait 7.1");
+		Run("Game_manager.CountPoints 1", "Game_manager.CountPoints 1", "wait 7.1");
 		Assert.Equal(1, Data_Utility.mission[2]);
 		Assert.True(Shown("complete_panel"));
 		Assert.Equal("100", Text("cPoints"));

@@ -15,7 +15,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "FootballShoot");
+		static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "FootballShoot");
 		public static bool quitRequested { get; internal set; }
 
 		/// <summary>The folder is made when asked for; a test may point it at its own.</summary>
