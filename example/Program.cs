@@ -72,15 +72,8 @@ public static class Program
 			return false;
 		}
 		object[] args = method.GetParameters().Select((p, i) => Argument(word[i + 1], p.ParameterType)).ToArray();
-		try
-		{
-			object result = method.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
-			if (result is IEnumerator routine) target.StartCoroutine(routine);
-		}
-		catch (Exception e)
-		{
-			Console.WriteLine("Exception: " + e);
-		}
+		object result = Engine.Guard(() => method.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null));
+		if (result is IEnumerator routine) target.StartCoroutine(routine);
 		return true;
 	}
 

@@ -122,7 +122,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>As in Unity, a script's exception is logged and the frame goes on.</summary>
-		internal static object Guard(Func<object> call)
+		public static object Guard(Func<object> call)
 		{
 			try { return call(); }
 			catch (Exception e) { Console.WriteLine("Exception: " + e); return null; }
