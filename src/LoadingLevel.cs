@@ -13,9 +13,6 @@ public class LoadingLevel : MonoBehaviour
 		{
 			LoadLevel(levelNumber);
 		}
-		else{
-			levelNumber=levelNumber;
-		}
 	}
 	public void LoadLevel(int levelNo)
 	{
