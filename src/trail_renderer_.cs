@@ -32,7 +32,7 @@ public class trail_renderer_ : MonoBehaviour {
 				// keeps its depth while following the finger.
 				obj_plane = new Plane(cam_.transform.forward * -1, transform.position);
 				Ray mRay = cam_.ScreenPointToRay(Input.mousePosition);
-				RaycastHit rhit; float enter = 3.0f;
+				float enter;
 				if(obj_plane.Raycast(mRay, out enter))
 				{
 					transform.position = mRay.GetPoint(enter);

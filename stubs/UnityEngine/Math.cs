@@ -84,8 +84,6 @@ namespace UnityEngine
 		public Vector3 GetPoint(float distance) { return origin + direction * distance; }
 	}
 
-	public struct RaycastHit { }
-
 	public struct Plane
 	{
 		public Vector3 normal;
