@@ -12,9 +12,8 @@ public class GoalKeeperCamPosition : MonoBehaviour {
 	public Transform CameraRightPos;	
 
 	void OnTriggerEnter(Collider col){
-		string tags = col.gameObject.tag;
 		// Only acts when Shoot.share._isShoot_Ball is false.
-		if(tags.Equals("Ball") && Shoot.share._isShoot_Ball == false){
+		if(col.gameObject.tag.Equals("Ball") && Shoot.share._isShoot_Ball == false){
 			// The sides are crossed: the LeftPos zone uses the right pose and the RightPos zone
 			// uses the left pose.
 			if(gameObject.name.Equals("LeftPos")){
